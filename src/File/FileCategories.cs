@@ -1,0 +1,12 @@
+using System;
+using Volo.Abp.Domain.Entities;
+
+namespace QuaviNia.XTime.FileSystem.File
+{
+    public class FileCategories : Entity
+    {
+        public Guid FileId { get; set; }
+
+        public Guid CategoryId { get; set; }
+    }
+}

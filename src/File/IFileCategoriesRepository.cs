@@ -1,0 +1,8 @@
+using Volo.Abp.Domain.Repositories;
+
+namespace QuaviNia.XTime.FileSystem.File
+{
+    public interface IFileCategoriesRepository : IRepository<FileCategories>
+    {
+    }
+}

@@ -1,0 +1,9 @@
+using System;
+using Volo.Abp.Domain.Repositories;
+
+namespace QuaviNia.XTime.FileSystem.File
+{
+    public interface IFilesRepository : IRepository<Files, Guid>
+    {
+    }
+}
